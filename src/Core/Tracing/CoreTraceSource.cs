@@ -1,0 +1,24 @@
+namespace Intuit.Jalrato.Map.Core.Tracing
+{
+    internal partial class CoreTraceSource : 
+        DynamicTraceSource
+    {
+        /// <summary>
+        /// One shared instance, created on first use of the type, under the trace source name in
+        /// constTraceSourceName.
+        /// </summary>
+        public static CoreTraceSource Instance
+        {
+            get { return mSingleton; }
+        }
+
+        public static string LogFileName
+        {
+            get { return mSingleton.mLogFileName; }
+        }
+
+        private const string constTraceSourceName = "MAPCore";
+        private static CoreTraceSource mSingleton = new CoreTraceSource();
+        private string mLogFileName;
+    }
+}
