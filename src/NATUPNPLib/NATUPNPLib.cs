@@ -287,4 +287,62 @@ namespace NATUPNPLib
         }
 
     }
+
+    /// <summary>
+    /// The NAT object's interface: the collections of static and dynamic port mappings and the
+    /// event manager, in that DispId order.
+    /// </summary>
+    [ComImport]
+    [TypeLibType(4160)]
+    [Guid("A2D6FCBB-B75C-4FBB-B201-C3929050B97B")]
+    internal interface IUPnPNAT
+    {
+        [DispId(1)]
+        IStaticPortMappingCollection StaticPortMappingCollection
+        {
+            [DispId(1)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        [DispId(2)]
+        IDynamicPortMappingCollection DynamicPortMappingCollection
+        {
+            [DispId(2)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        [DispId(3)]
+        INATEventManager NATEventManager
+        {
+            [DispId(3)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+    }
+
+    [ComImport]
+    [CoClass(typeof(UPnPNATClass))]
+    [Guid("A2D6FCBB-B75C-4FBB-B201-C3929050B97B")]
+    internal interface UPnPNAT : IUPnPNAT
+    {
+    }
+
+    [ComImport]
+    [TypeLibType(4160)]
+    [Guid("19F509A8-B869-41C9-B853-45D0C2AA3BA2")]
+    internal interface IStaticPortMappingCollection
+    {
+    }
+
+    [ComImport]
+    [TypeLibType(4160)]
+    [Guid("0637C773-0ABB-4BED-AC66-F954F197842D")]
+    internal interface IDynamicPortMappingCollection
+    {
+    }
 }

@@ -446,4 +446,53 @@ namespace NETCONLib
             get;
         }
     }
+
+    internal enum tagNETCON_STATUS
+    {
+        NCS_DISCONNECTED = 0,
+        NCS_CONNECTING,
+        NCS_CONNECTED,
+        NCS_DISCONNECTING,
+        NCS_HARDWARE_NOT_PRESENT,
+        NCS_HARDWARE_DISABLED,
+        NCS_HARDWARE_MALFUNCTION,
+        NCS_MEDIA_DISCONNECTED,
+        NCS_AUTHENTICATING,
+        NCS_AUTHENTICATION_SUCCEEDED,
+        NCS_AUTHENTICATION_FAILED,
+        NCS_INVALID_ADDRESS,
+        NCS_CREDENTIALS_REQUIRED
+    }
+
+    internal enum tagNETCON_MEDIATYPE
+    {
+        NCM_NONE = 0,
+        NCM_DIRECT,
+        NCM_ISDN,
+        NCM_LAN,
+        NCM_PHONE,
+        NCM_TUNNEL,
+        NCM_PPPOE,
+        NCM_BRIDGE,
+        NCM_SHAREDACCESSHOST_LAN,
+        NCM_SHAREDACCESSHOST_RAS
+    }
+
+    internal enum tagSHARINGCONNECTIONTYPE
+    {
+        ICSSHARINGTYPE_PUBLIC = 0,
+        ICSSHARINGTYPE_PRIVATE = 1
+    }
+
+    internal enum tagSHARINGCONNECTION_ENUM_FLAGS
+    {
+        ICSSC_DEFAULT = 0,
+        ICSSC_ENABLED = 1
+    }
+
+    internal enum tagICS_TARGETTYPE
+    {
+        ICSTT_NAME = 0,
+        ICSTT_IPADDRESS = 1
+    }
 }

@@ -7,7 +7,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
     using System.Runtime.CompilerServices;
     using System.Collections;
 
-    [Guid("304CE942-6E39-40D8-943A-B913C40C9CD4"), ComImport, CompilerGenerated, TypeIdentifier]
+    [Guid("304CE942-6E39-40D8-943A-B913C40C9CD4"), ComImport, CompilerGenerated]
     internal class NetFwProductsClass : INetFwProducts, NetFwProducts, IEnumerable
     {
         [DispId(0)]
@@ -35,7 +35,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         public virtual extern object Register([In, MarshalAs(UnmanagedType.Interface)] NetFwProduct product);
     }
 
-    [Guid("9EA6F832-D29A-4B0C-9B53-03455C0F49A0"), CompilerGenerated, TypeIdentifier]
+    [Guid("9EA6F832-D29A-4B0C-9B53-03455C0F49A0"), CompilerGenerated]
     internal enum NET_FW_IP_PROTOCOL_
     {
         /// <summary>
@@ -47,7 +47,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         NET_FW_IP_PROTOCOL_ANY = 0x100
     }
 
-    [Guid("DD8AC866-9D73-43B2-A4CC-912200BD498E"), ComImport, CompilerGenerated, TypeIdentifier]
+    [Guid("DD8AC866-9D73-43B2-A4CC-912200BD498E"), ComImport, CompilerGenerated]
     internal class NetFwProductClass : INetFwProduct, NetFwProduct
     {
         /// <summary>
@@ -66,7 +66,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         public virtual extern string DisplayName { [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr), In] set; [return: MarshalAs(UnmanagedType.BStr)] [DispId(2), TypeLibFunc(64), MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
-    [CompilerGenerated, Guid("356F6DC8-7FC2-4DBE-A52D-9558DD498751"), TypeIdentifier]
+    [CompilerGenerated, Guid("356F6DC8-7FC2-4DBE-A52D-9558DD498751")]
     internal enum NET_FW_PROFILE_TYPE2_
     {
         NET_FW_PROFILE2_DOMAIN = 1,
@@ -79,7 +79,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         NET_FW_PROFILE2_ALL = 0x7fffffff
     }
 
-    [CompilerGenerated, TypeIdentifier, Guid("8267AA4D-A928-4416-8196-0273F1AB9C0D")]
+    [CompilerGenerated, Guid("8267AA4D-A928-4416-8196-0273F1AB9C0D")]
     internal enum NET_FW_SCOPE_
     {
         /// <summary>
@@ -113,7 +113,6 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         /// state.
         /// </summary>
         [DispId(6)]
-        [TypeLibFunc(64)]
         INetFwOpenPorts GloballyOpenPorts { [return: MarshalAs(UnmanagedType.Interface)] [DispId(6), MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
@@ -128,7 +127,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         new IEnumerator GetEnumerator();
     }
 
-    [TypeIdentifier, ComImport, CompilerGenerated, Guid("C0E9D7FA-E07E-430A-B19A-090CE82D92E2")]
+    [ComImport, CompilerGenerated, Guid("C0E9D7FA-E07E-430A-B19A-090CE82D92E2")]
     internal class NetFwMgrClass : INetFwMgr, NetFwMgr
     {
         [DispId(0)]
@@ -140,7 +139,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         public virtual extern void RestoreDefaults();
     }
 
-    [Guid("283BDC7E-B54A-4406-94E7-88D15F5AD916"), TypeIdentifier, CompilerGenerated, ComImport]
+    [Guid("283BDC7E-B54A-4406-94E7-88D15F5AD916"), CompilerGenerated, ComImport]
     internal class NetFwPolicy2Class : INetFwPolicy2, NetFwPolicy2
     {
         /// <summary>
@@ -224,5 +223,137 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.NetFw
         NET_FW_MODIFY_STATE_OK,
         NET_FW_MODIFY_STATE_GP_OVERRIDE,
         NET_FW_MODIFY_STATE_INBOUND_BLOCKED
+    }
+
+    [Guid("7E5976D9-F653-4828-AFD9-C57FAB38FE5B"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwProducts : IEnumerable
+    {
+        [DispId(0)]
+        int Count { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
+        NetFwProduct Item([In] int index);
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
+        new IEnumerator GetEnumerator();
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
+        object Register([In, MarshalAs(UnmanagedType.Interface)] NetFwProduct product);
+    }
+
+    [Guid("7E5976D9-F653-4828-AFD9-C57FAB38FE5B"), ComImport, CoClass(typeof(NetFwProductsClass)), CompilerGenerated]
+    internal interface NetFwProducts : INetFwProducts
+    {
+    }
+
+    [Guid("A1C3AF90-4F42-47F3-8AEB-10C35FACCAC1"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwProduct
+    {
+        [DispId(0)]
+        object RuleCategories { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Struct)] set; [return: MarshalAs(UnmanagedType.Struct)] [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1)]
+        string PathToSignedProductExe { [return: MarshalAs(UnmanagedType.BStr)] [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(2)]
+        string DisplayName { [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr), In] set; [return: MarshalAs(UnmanagedType.BStr)] [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] get; }
+    }
+
+    [Guid("A1C3AF90-4F42-47F3-8AEB-10C35FACCAC1"), ComImport, CoClass(typeof(NetFwProductClass)), CompilerGenerated]
+    internal interface NetFwProduct : INetFwProduct
+    {
+    }
+
+    [Guid("89BFA025-A8CC-48F8-8B05-C501E082A4AB"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwMgr
+    {
+        [DispId(0)]
+        INetFwPolicy LocalPolicy { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
+        void RestoreDefaults();
+    }
+
+    [Guid("89BFA025-A8CC-48F8-8B05-C501E082A4AB"), ComImport, CoClass(typeof(NetFwMgrClass)), CompilerGenerated]
+    internal interface NetFwMgr : INetFwMgr
+    {
+    }
+
+    [Guid("412B8412-D28C-4ACB-A023-439FED563663"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwPolicy2
+    {
+        [DispId(1)]
+        int CurrentProfileTypes { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(0), MethodImpl(MethodImplOptions.InternalCall)]
+        bool get_FirewallEnabled([In] NET_FW_PROFILE_TYPE2_ profileType);
+        [DispId(0), MethodImpl(MethodImplOptions.InternalCall)]
+        void set_FirewallEnabled([In] NET_FW_PROFILE_TYPE2_ profileType, [In] bool Enabled);
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object get_ExcludedInterfaces([In] NET_FW_PROFILE_TYPE2_ profileType);
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
+        void set_ExcludedInterfaces([In] NET_FW_PROFILE_TYPE2_ profileType, [In, MarshalAs(UnmanagedType.Struct)] object Interfaces);
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
+        bool get_BlockAllInboundTraffic([In] NET_FW_PROFILE_TYPE2_ profileType);
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
+        void set_BlockAllInboundTraffic([In] NET_FW_PROFILE_TYPE2_ profileType, [In] bool Block);
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
+        bool get_NotificationsDisabled([In] NET_FW_PROFILE_TYPE2_ profileType);
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
+        void set_NotificationsDisabled([In] NET_FW_PROFILE_TYPE2_ profileType, [In] bool disabled);
+        [DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
+        bool get_UnicastResponsesToMulticastBroadcastDisabled([In] NET_FW_PROFILE_TYPE2_ profileType);
+        [DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
+        void set_UnicastResponsesToMulticastBroadcastDisabled([In] NET_FW_PROFILE_TYPE2_ profileType, [In] bool disabled);
+        [DispId(6)]
+        INetFwRules Rules { [DispId(6), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(7)]
+        INetFwServiceRestriction ServiceRestriction { [return: MarshalAs(UnmanagedType.Interface)] [DispId(7), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(8), MethodImpl(MethodImplOptions.InternalCall)]
+        void EnableRuleGroup([In] int profileTypesBitmask, [MarshalAs(UnmanagedType.BStr), In] string group, [In] bool enable);
+        [DispId(9), MethodImpl(MethodImplOptions.InternalCall)]
+        bool IsRuleGroupEnabled([In] int profileTypesBitmask, [In, MarshalAs(UnmanagedType.BStr)] string group);
+        [DispId(10), MethodImpl(MethodImplOptions.InternalCall)]
+        void RestoreLocalFirewallDefaults();
+        [DispId(11), MethodImpl(MethodImplOptions.InternalCall)]
+        bool get_IsRuleGroupCurrentlyEnabled([In, MarshalAs(UnmanagedType.BStr)] string group);
+        [DispId(12)]
+        NET_FW_MODIFY_STATE_ LocalPolicyModifyState { [DispId(12), MethodImpl(MethodImplOptions.InternalCall)] get; }
+    }
+
+    [Guid("412B8412-D28C-4ACB-A023-439FED563663"), ComImport, CoClass(typeof(NetFwPolicy2Class)), CompilerGenerated]
+    internal interface NetFwPolicy2 : INetFwPolicy2
+    {
+    }
+
+    [Guid("92F7EF21-C1BB-410A-B3C2-11C00F52E996"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwPolicy
+    {
+    }
+
+    [Guid("8C4DC2B0-BB3C-4B62-8356-3F71E7CAD979"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwRules
+    {
+    }
+
+    [Guid("910D7215-C856-45FF-BFFB-840417C390C3"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwServiceRestriction
+    {
+    }
+
+    [Guid("E745B005-85A9-4CD1-8429-3F5C501B66E0"), ComImport, TypeIdentifier, CompilerGenerated]
+    internal interface INetFwOpenPorts
+    {
+    }
+
+    [Guid("41368355-2EE6-4CC3-8D71-BE124F203593"), CompilerGenerated]
+    internal enum NET_FW_RULE_DIRECTION_
+    {
+        NET_FW_RULE_DIR_IN = 1,
+        NET_FW_RULE_DIR_OUT = 2
+    }
+
+    [Guid("3433C9B1-5AF5-4F15-8992-B7782A1A6CC9"), CompilerGenerated]
+    internal enum NET_FW_ACTION_
+    {
+        NET_FW_ACTION_BLOCK = 0,
+        NET_FW_ACTION_ALLOW = 1
     }
 }
