@@ -67,9 +67,7 @@ namespace Intuit.Jalrato.Map.Core.Net
 			if (!Directory.Exists(directoryName))
 				Directory.CreateDirectory(directoryName);
 
-            // The file is opened for writing without truncation, so a shorter download over an
-            // existing longer file leaves old bytes at the end.
-            using (mDownloadedContentStream = File.OpenWrite(fileName))
+            using (mDownloadedContentStream = File.Create(fileName))
             {
                 // Have a dedicated thread do the reading/writing, and just wait here for it to finish.
                 mTransferDataThread = new Thread(TransferData);

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
+using System.Runtime.Serialization;
 using Intuit.Jalrato.Map.Core.ExceptionHandling;
-using Intuit.Jalrato.Map.Core.Resources;
 
 namespace Intuit.Jalrato.Map.Core.Net
 {
@@ -23,6 +23,26 @@ namespace Intuit.Jalrato.Map.Core.Net
 	    public HttpException(String message, Exception innerException) : base(message, innerException)
 	    {
 	    }
+
+		public HttpException(String message, Exception innerException, Uri url, HttpStatusCode? httpStatusCode)
+			: base(message, innerException)
+		{
+			mUrl = url;
+			mHttpStatusCode = httpStatusCode;
+		}
+
+		public HttpException(String message, Exception innerException, Uri url, HttpStatusCode? httpStatusCode,
+			WebExceptionStatus? webExceptionStatus, String proxyAuthenticationRealm, Uri proxyUri)
+			: this(message, innerException, url, httpStatusCode)
+		{
+			mWebExceptionStatus = webExceptionStatus;
+			mProxyAuthenticationRealm = proxyAuthenticationRealm;
+			mProxyUri = proxyUri;
+		}
+
+		protected HttpException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
 
 		private Uri mUrl;
 

@@ -1,0 +1,7 @@
+namespace Intuit.Jalrato.Map.Core.Net
+{
+    internal interface IHttpClientFactory
+    {
+        HttpClientBase CreateHttpClient(string userAgent);
+    }
+}
