@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace Intuit.Jalrato.Map.Core.Tracing
 {
     internal partial class CoreTraceSource : 
@@ -10,6 +12,16 @@ namespace Intuit.Jalrato.Map.Core.Tracing
         public static CoreTraceSource Instance
         {
             get { return mSingleton; }
+        }
+
+        private CoreTraceSource() : base(constTraceSourceName)
+        {
+            foreach (TraceListener listener in Listeners)
+            {
+                RollingLogTraceListener rollingLogTraceListener = listener as RollingLogTraceListener;
+                if (rollingLogTraceListener != null)
+                    mLogFileName = rollingLogTraceListener.FileName;
+            }
         }
 
         public static string LogFileName

@@ -3,8 +3,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Reflection.Emit;
-using Intuit.Jalrato.Map.Core.Globalization;
 using Intuit.Jalrato.Map.Core.Native;
 using Intuit.Jalrato.Map.Core.Utility;
 
@@ -129,6 +129,45 @@ namespace Intuit.Jalrato.Map.Core.Tracing
             }
 
             mInitialized = true;
+        }
+
+        /// <summary>
+        /// A null frame traces the text as it is (Greeting); otherwise the caller's class and method
+        /// go with it as an ExtendedMessage, and a null format lists the caller's parameters.
+        /// </summary>
+        private void InternalTrace(TraceEventType eventType, StackFrame frame, string format, Object[] args)
+        {
+            try
+            {
+                if (!mInitialized)
+                    Initialize();
+
+                if (frame != null)
+                {
+                    MethodBase method = frame.GetMethod();
+                    if (format == null)
+                    {
+                        ParameterInfo[] parameters = method.GetParameters();
+                        string[] pairs = new string[args.Length];
+                        for (int index = 0; index < args.Length; index++)
+                            pairs[index] = parameters[index].Name + mParamValueSeparator + args[index];
+
+                        format = "enter: " + string.Join(mParamSeparator, pairs);
+                        args = null;
+                    }
+                    format = new ExtendedMessage(method.DeclaringType.Name, method.Name, format).ToString();
+                }
+
+                if (args == null)
+                    TraceEvent(eventType, 0, format);
+                else
+                    TraceEvent(eventType, 0, format, args);
+            }
+            catch (Exception)
+            {
+                if (mThrowExceptions)
+                    throw;
+            }
         }
 
         private void AppConfigWatcher_Changed(object sender, FileSystemEventArgs e)

@@ -188,6 +188,7 @@ namespace Intuit.Jalrato.Map.Core.Tracing
 				mFileStream = new FileStream(mFileInfo.FullName, FileMode.Append, FileAccess.Write, FileShare.Read);
                 mStreamWriter = new StreamWriter(mFileStream);
 				mStreamWriter.AutoFlush = mAutoFlush;
+				mFileSizeInBytes = mFileStream.Length;
 			}
             catch
 			{

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Diagnostics;
-using Intuit.Jalrato.Map.Core.Globalization;
+using System.Globalization;
 using Intuit.Jalrato.Map.Core.Net;
 
 
@@ -14,6 +14,29 @@ namespace Intuit.Jalrato.Map.Core.Tracing
     /// </summary>
     internal class TraceUtils
     {
+        /// <summary>
+        /// One readable line: time, process and thread, source, class.method, event type and id,
+        /// then the message.
+        /// </summary>
+        public static String ToString(LogEntry logEntry)
+        {
+            return String.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}:{2}] {3} {4}.{5} {6} {7}: {8}",
+                logEntry.DateTime, logEntry.ProcessId, logEntry.ThreadId, logEntry.TraceSourceName,
+                logEntry.ClassName, logEntry.MethodName, logEntry.EventType, logEntry.EventId, GetMessage(logEntry));
+        }
+
+        /// <summary>
+        /// The message, or the format with its data, or else the data listed.
+        /// </summary>
+        public static String GetMessage(LogEntry logEntry)
+        {
+            if (logEntry.Format != null)
+                return String.Format(CultureInfo.InvariantCulture, logEntry.Format, logEntry.Data);
+            if (logEntry.Data != null)
+                return String.Join(", ", logEntry.Data);
+
+            return logEntry.Message;
+        }
     }
     #endregion
 }
