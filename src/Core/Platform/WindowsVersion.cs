@@ -8,6 +8,11 @@ namespace Intuit.Jalrato.Map.Core.Platform
     {
 		protected static OperatingSystem sCurrentOS;
 
+		static WindowsVersion()
+		{
+			sCurrentOS = Environment.OSVersion;
+		}
+
 		/// <summary>
 		/// Returns the service pack version string that was installed, if any.
 		/// </summary>

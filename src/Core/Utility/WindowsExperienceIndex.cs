@@ -1,5 +1,7 @@
 #region using statements
 
+using Intuit.Jalrato.Map.Core.Tracing;
+using System;
 using System.Management;
 
 #endregion
@@ -77,6 +79,37 @@ namespace Intuit.Jalrato.Map.Core.Utility
 
         #endregion
 
+        /// <summary>
+        /// Reads the scores and state from the Win32_WinSAT class; false when the class does not
+        /// exist, has no instance or the query fails.
+        /// </summary>
+        private bool RetrieveInfo()
+        {
+            try
+            {
+                if (!WmiUtilities.DoesWmiClassExist("Win32_WinSAT"))
+                    return false;
+
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_WinSAT");
+                foreach (ManagementBaseObject winSat in searcher.Get())
+                {
+                    CpuScore = Convert.ToSingle(winSat["CPUScore"]);
+                    MemoryScore = Convert.ToSingle(winSat["MemoryScore"]);
+                    GraphicsScore = Convert.ToSingle(winSat["GraphicsScore"]);
+                    D3DScore = Convert.ToSingle(winSat["D3DScore"]);
+                    DiskScore = Convert.ToSingle(winSat["DiskScore"]);
+                    BaseScore = Convert.ToSingle(winSat["WinSPRLevel"]);
+                    AssessmentStatus = (AssessmentState)Convert.ToInt32(winSat["WinSATAssessmentState"]);
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                CoreTraceSource.Instance.Error("Failed to retrieve the Windows Experience Index", ex);
+                return false;
+            }
+        }
 
         bool mInfoAvailable;
         AssessmentState mAssessmentState;
@@ -86,5 +119,17 @@ namespace Intuit.Jalrato.Map.Core.Utility
         float? mD3DScore;
         float? mDiskScore;
         float? mBaseScore;
+    }
+
+    /// <summary>
+    /// The values of Win32_WinSAT's WinSATAssessmentState.
+    /// </summary>
+    internal enum AssessmentState
+    {
+        StateUnknown = 0,
+        Valid = 1,
+        IncoherentWithHardware = 2,
+        NoAssessmentAvailable = 3,
+        Invalid = 4
     }
 }

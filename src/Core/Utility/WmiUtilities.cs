@@ -28,6 +28,18 @@ namespace Intuit.Jalrato.Map.Core.Utility
             return true;
         }
 
+        /// <summary>
+        /// The value of the field on the first instance of the class; null when it has none.
+        /// </summary>
+        public static object QueryWmi(String domain, String field)
+        {
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT " + field + " FROM " + domain);
+            foreach (ManagementBaseObject managementObject in searcher.Get())
+                return managementObject[field];
+
+            return null;
+        }
+
         public static String QueryWmiText(String domain, String field)
         {
             // Direct cast throws InvalidCastException if the property is not a string.
