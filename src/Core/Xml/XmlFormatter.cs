@@ -82,6 +82,14 @@ namespace Intuit.Jalrato.Map.Core.Xml
         }
         
         /// <summary>
+        /// Two upper-case hex digits per byte, no separators.
+        /// </summary>
+        internal static String ConvertToHex(List<byte> bytes)
+        {
+            return BitConverter.ToString(bytes.ToArray()).Replace("-", "");
+        }
+
+        /// <summary>
         /// Rejects code units above 0xFFFD and control characters below 0x20 except tab, newline
         /// and carriage return; surrogate halves are accepted.
         /// </summary>

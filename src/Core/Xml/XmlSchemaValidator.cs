@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.XPath;
@@ -31,6 +32,21 @@ namespace Intuit.Jalrato.Map.Core.Xml
         {
             get { return isValidXml; }
         }
+        /// <summary>
+        /// Reads the whole document against the schema set; IsValidXml and ValidationError then
+        /// tell the outcome.
+        /// </summary>
+        public bool Validate(string xml, XmlSchemaSet xmlSchemaSet)
+        {
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml), CreateReaderSettings(xmlSchemaSet)))
+            {
+                while (reader.Read())
+                {
+                }
+            }
+            return IsValidXml;
+        }
+
         /// <param name="args">ValidationEventArgs</param>
         /// <param name="sender">sender object</param>
         private void ValidationCallBack(object sender, ValidationEventArgs args)

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Xml.Schema;
 using System;
+using System.IO;
 
 namespace Intuit.Jalrato.Map.Core.Xml
 {
@@ -42,6 +43,20 @@ namespace Intuit.Jalrato.Map.Core.Xml
             var xmlSchemaSet = new XmlSchemaSet();
             xmlSchemaSet.Add(schemaUrn, schemaUri);
             ValidateXmlAgainstSchema(xmlDocString, xmlSchemaSet, validateDelegate);
+        }
+
+        /// <summary>
+        /// Reads the whole document, handing every warning and error to the delegate.
+        /// </summary>
+        public static void ValidateXmlAgainstSchema(String xmlDocString, XmlSchemaSet xmlSchemaSet,
+                                                    XmlSchemaValidation validateDelegate)
+        {
+            using (XmlReader reader = XmlReader.Create(new StringReader(xmlDocString), CreateReaderSettings(xmlSchemaSet, validateDelegate)))
+            {
+                while (reader.Read())
+                {
+                }
+            }
         }
 
         /// <summary>
