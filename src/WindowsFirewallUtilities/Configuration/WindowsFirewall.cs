@@ -7,6 +7,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Reflection;
+using System.Xml.Serialization;
 
 #endregion
 
@@ -61,6 +62,18 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.Configuration
             }
         }
         private static readonly WfwLogger logger = (WfwLogger) WfwLogger.GetWfwLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// Reads a firewall configuration document once it is validated against the schema; a
+        /// document that breaks it throws XmlSchemaValidationException and is not read.
+        /// </summary>
+        public static WindowsFirewall Deserialize(string xmlConfig)
+        {
+            FirewallXmlValidation(xmlConfig);
+
+            using (StringReader reader = new StringReader(xmlConfig))
+                return (WindowsFirewall)new XmlSerializer(typeof(WindowsFirewall)).Deserialize(reader);
+        }
 
         /// <summary>
         /// Validates Firewall Xml against schema definitions
