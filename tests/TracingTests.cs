@@ -54,8 +54,9 @@ namespace Tests
 
             Assert.Equal(new[] { "roll.1.log", "roll.2.log", "roll.log" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
             Assert.All(Directory.GetFiles(folder), fileName => Assert.InRange(new FileInfo(fileName).Length, 1, 500));
-            Assert.EndsWith("\tentry 39", ReadLines(Path.Combine(folder, "roll.log")).Last());
-            int firstCurrent = int.Parse(ReadLines(Path.Combine(folder, "roll.log"))[0].Split(' ').Last());
+            string[] current = ReadLines(Path.Combine(folder, "roll.log"));
+            Assert.EndsWith("\tentry 39", current.Last());
+            int firstCurrent = int.Parse(current[0].Split(' ').Last());
             Assert.EndsWith("\tentry " + (firstCurrent - 1), ReadLines(Path.Combine(folder, "roll.1.log")).Last());
         }
 
