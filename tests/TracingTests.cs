@@ -101,7 +101,7 @@ namespace Tests
             file.ElementDelimiter = "|";
             Assert.Throws<ArgumentException>(() => file.ElementDelimiterReplacement = "||");
             Assert.Throws<ArgumentException>(() => file.LineDelimiterReplacement = "a|b");
-            Assert.Equal("a_b_c", new RollingLogFile("x.log") { ElementDelimiterReplacement = "_", LineDelimiterReplacement = "_" }.MakeParseable("a\tb\r\nc"));
+            Assert.Equal("a_b_c_d_e", new RollingLogFile("x.log") { ElementDelimiterReplacement = "_", LineDelimiterReplacement = "_" }.MakeParseable("a\tb\r\nc\nd\re"));
         }
 
         [Fact]

@@ -203,8 +203,9 @@ namespace Intuit.Jalrato.Map.Core.Tracing
 		
 		
 		/// <summary>
-		/// Returns null for null input. Element delimiters are replaced first, then line breaks, so
-		/// each entry stays one line with a fixed column count.
+		/// Returns null for null input. Element delimiters are replaced first, then line breaks (the
+		/// pair, then a lone carriage return or line feed), so each entry stays one line with a fixed
+		/// column count.
 		/// </summary>
 		internal string MakeParseable(String message)
 		{
@@ -213,6 +214,7 @@ namespace Intuit.Jalrato.Map.Core.Tracing
 			if (message != null)
 			{
 				result = message.Replace(mElementDelimiter, mElementDelimiterReplacement).Replace(constLineDelimiter, mLineDelimiterReplacement);
+				result = result.Replace("\r", mLineDelimiterReplacement).Replace("\n", mLineDelimiterReplacement);
 			}
 
 			return result;
