@@ -28,9 +28,8 @@ namespace Intuit.Jalrato.Map.Core.UX
 
         public void Dispose()
         {
-            // Disposes whatever cursor is current at that time, which may be one set after this
-            // object was made.
-            Cursor.Current.Dispose();
+            // The cursor belongs to the caller (WaitCursor's is the shared stock one), so it is
+            // only replaced, not disposed.
             Cursor.Current = saved;
         }
 
