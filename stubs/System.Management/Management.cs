@@ -5,12 +5,13 @@
 
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : Component
     {
         private static readonly Dictionary<String, ManagementBaseObject> sInstances = ReadThisMachine();
 
@@ -80,7 +81,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementBaseObject> mObjects;
 
@@ -97,6 +98,13 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return mObjects.GetEnumerator();
+        }
+
+        /// <summary>
+        /// The collection holds only managed objects, so there is nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 

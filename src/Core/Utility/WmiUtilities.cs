@@ -15,17 +15,17 @@ namespace Intuit.Jalrato.Map.Core.Utility
             // Backslashes are escaped before quotes so the quote escapes are not doubled; null is
             // treated as an empty class name.
             String escapedClassName = (className ?? String.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
-            ManagementObjectSearcher classSearcher = new ManagementObjectSearcher(
-                "SELECT * FROM meta_class WHERE __CLASS = \"" + escapedClassName + "\"");
-
-
-            ManagementObjectCollection classCollection = classSearcher.Get();
-            if (classCollection == null) // Defensive coding
-                return false;
-            // Any match means the class exists.
-            if (classCollection.Count <= 0)
-                return false;
-            return true;
+            using (ManagementObjectSearcher classSearcher = new ManagementObjectSearcher(
+                "SELECT * FROM meta_class WHERE __CLASS = \"" + escapedClassName + "\""))
+            using (ManagementObjectCollection classCollection = classSearcher.Get())
+            {
+                if (classCollection == null) // Defensive coding
+                    return false;
+                // Any match means the class exists.
+                if (classCollection.Count <= 0)
+                    return false;
+                return true;
+            }
         }
 
         /// <summary>
@@ -33,9 +33,10 @@ namespace Intuit.Jalrato.Map.Core.Utility
         /// </summary>
         public static object QueryWmi(String domain, String field)
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT " + field + " FROM " + domain);
-            foreach (ManagementBaseObject managementObject in searcher.Get())
-                return managementObject[field];
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT " + field + " FROM " + domain))
+            using (ManagementObjectCollection collection = searcher.Get())
+                foreach (ManagementBaseObject managementObject in collection)
+                    return managementObject[field];
 
             return null;
         }
