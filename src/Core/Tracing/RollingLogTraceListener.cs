@@ -95,6 +95,13 @@ namespace Intuit.Jalrato.Map.Core.Tracing
 		
 		protected override void Dispose(bool disposing)
 		{
+		    // Writes what is queued and lets the log thread go; a later trace initializes again.
+		    if (disposing)
+		    {
+		        Shutdown();
+		        AppDomain.CurrentDomain.ProcessExit -= OnProcessExit;
+		        mInitialized = false;
+		    }
 		    base.Dispose(disposing);
 		}
 
