@@ -225,8 +225,9 @@ namespace NETCONLib
     }
 
     /// <summary>
-    /// Each method here is a parameterized COM property exposed as a get_ method. The flags
-    /// argument decides which connections are enumerated.
+    /// Each parameterized COM property here is exposed as a get_ method; the members stand in the
+    /// type library's order, which is the vtable's. The flags argument decides which connections
+    /// are enumerated.
     /// </summary>
     [ComImport]
     [Guid("7D7A2350-9F59-4C19-97C2-BCB4FAB9EFE3")]
@@ -234,12 +235,20 @@ namespace NETCONLib
     internal interface INetSharingManager
     {
         [DispId(1)]
+        bool SharingInstalled
+        {
+            [DispId(1)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            get;
+        }
+
+        [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [SpecialName]
         [return: MarshalAs(UnmanagedType.Interface)]
         INetSharingPublicConnectionCollection get_EnumPublicConnections([In] tagSHARINGCONNECTION_ENUM_FLAGS Flags);
 
-        [DispId(2)]
+        [DispId(3)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [SpecialName]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -249,13 +258,22 @@ namespace NETCONLib
         /// This returns the sharing configuration for exactly the connection passed in, which must
         /// be an INetConnection taken from one of the enumerations.
         /// </summary>
-        [DispId(3)]
+        [DispId(6)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [SpecialName]
         [return: MarshalAs(UnmanagedType.Interface)]
         INetSharingConfiguration get_INetSharingConfigurationForINetConnection([In][MarshalAs(UnmanagedType.Interface)] INetConnection pNetConnection);
 
-        [DispId(4)]
+        [DispId(7)]
+        INetSharingEveryConnectionCollection EnumEveryConnection
+        {
+            [DispId(7)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        [DispId(8)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [SpecialName]
         [return: MarshalAs(UnmanagedType.Interface)]
