@@ -10,7 +10,7 @@ namespace Intuit.Jalrato.Map.Core.Net
 		/// non-finite float whose int cast is undefined.
 		/// </summary>
 		public CancelableDownloadProgressChangedEventArgs(long bytesDownloaded, long totalBytesToDownload, object userState)
-			: base((int)((float)bytesDownloaded / (float)totalBytesToDownload * 100), userState)
+			: base((int)((float)bytesDownloaded / totalBytesToDownload * 100), userState)
 		{
 			BytesDownloaded = bytesDownloaded;
 			TotalBytesToDownload = totalBytesToDownload;

@@ -97,11 +97,11 @@ namespace Intuit.Jalrato.Map.Core.Xml
         {
             for (int index = 0; index < value.Length; index++)
             {
-                int charValue = (int)value[index];
+                int charValue = value[index];
                 if (charValue > 0xfffd)
                     return false;
                 
-                if (charValue < 0x20 && !value[index].Equals('\t') & !value[index].Equals('\n') & !value[index].Equals('\r'))
+                if (charValue < 0x20 && !value[index].Equals('\t') && !value[index].Equals('\n') && !value[index].Equals('\r'))
                     return false;
 
             }

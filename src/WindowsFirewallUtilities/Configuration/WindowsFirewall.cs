@@ -61,7 +61,7 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.Configuration
                 this.windowsFirewallAdvancedRulesField = value;
             }
         }
-        private static readonly WfwLogger logger = (WfwLogger) WfwLogger.GetWfwLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        private static readonly WfwLogger logger = WfwLogger.GetWfwLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
         /// Reads a firewall configuration document once it is validated against the schema; a
