@@ -16,28 +16,17 @@ namespace Intuit.Jalrato.Map.Core.Xml
         /// </summary>
         public static string Create(string tag, string value)
         {
-            string xmlItem = string.Empty;
-            xmlItem = CreateStartTag(tag) + CreateValue(value) + CreateEndTag(tag);
-
-            return xmlItem;
+            return CreateStartTag(tag) + CreateValue(value) + CreateEndTag(tag);
         }
 
         public static string CreateStartTag(String value)
         {
-            string returnValue = string.Empty;
-            String source = CreateTag(value);
-            returnValue = "<" + source + ">";
-
-            return returnValue;
+            return "<" + CreateTag(value) + ">";
         }
 
         public static string CreateEndTag(String value)
         {
-            string returnValue = string.Empty;
-            String source = CreateTag(value);
-            returnValue = "</" + source + ">";
-
-            return returnValue;
+            return "</" + CreateTag(value) + ">";
         }
 
         /// <summary>
@@ -71,14 +60,12 @@ namespace Intuit.Jalrato.Map.Core.Xml
 
             // Text with characters XML cannot carry is emitted as a hex form of its UTF-8 bytes
             // instead of as escaped text.
-            bool unicodeStringValidation = CheckUnicodeString(value);
-            if (!unicodeStringValidation)
+            if (!CheckUnicodeString(value))
             {
                 List<byte> charactersInBytes = new List<byte>(Encoding.UTF8.GetBytes(value.ToCharArray()));
-                String represantatbleString = ConvertToHex(charactersInBytes);
-                return represantatbleString;
+                return ConvertToHex(charactersInBytes);
             }
-            return (value);
+            return value;
         }
         
         /// <summary>

@@ -28,9 +28,7 @@ namespace Intuit.Jalrato.Map.Core.Xml
         /// </summary>
         public static String AddRoot(String oldXml, String root)
         {
-            String newXml = string.Format("<{0}>\n{1}\n</{0}>", root, oldXml);
-
-            return newXml;
+            return string.Format("<{0}>\n{1}\n</{0}>", root, oldXml);
         }
 
         public delegate void XmlSchemaValidation(object sender, ValidationEventArgs e);
