@@ -7,7 +7,7 @@ using Intuit.Jalrato.Map.Core.Net;
 
 namespace Intuit.Jalrato.Map.Core.Tracing
 {
-    #region String Utilities
+    #region Trace Utilities
 
 	/// <summary>
     /// Trace utilities.
