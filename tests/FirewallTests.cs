@@ -59,8 +59,8 @@ namespace Tests
             Assert.Equal(NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_PUBLIC, WindowsFirewall.ToNetFwProfileType(WindowsFirewallAdvancedRuleProfile.Public));
             Assert.Equal(NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_ALL, WindowsFirewall.ToNetFwProfileType(WindowsFirewallAdvancedRuleProfile.All));
             foreach (WindowsFirewallAdvancedRuleProfile profile in Enum.GetValues(typeof(WindowsFirewallAdvancedRuleProfile)))
-                Assert.Equal(profile, WindowsFirewall.ToNetFwProfileType(WindowsFirewall.ToNetFwProfileType(profile)));
-            Assert.Throws<ArgumentOutOfRangeException>(() => WindowsFirewall.ToNetFwProfileType((NET_FW_PROFILE_TYPE2_)7));
+                Assert.Equal(profile, WindowsFirewall.FromNetFwProfileType(WindowsFirewall.ToNetFwProfileType(profile)));
+            Assert.Throws<ArgumentOutOfRangeException>(() => WindowsFirewall.FromNetFwProfileType((NET_FW_PROFILE_TYPE2_)7));
 
             Assert.Equal(NET_FW_ACTION_.NET_FW_ACTION_BLOCK, WindowsFirewall.ToNetFwActionType(WindowsFirewallAdvancedRuleAction.Block));
             Assert.Equal(NET_FW_ACTION_.NET_FW_ACTION_ALLOW, WindowsFirewall.ToNetFwActionType(WindowsFirewallAdvancedRuleAction.Allow));

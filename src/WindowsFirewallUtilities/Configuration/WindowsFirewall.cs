@@ -237,10 +237,8 @@ namespace Intuit.Jalrato.Map.WindowsFirewallUtilities.Configuration
         /// <summary>
         /// From NetFw enum - Profile
         /// </summary>
-        internal static WindowsFirewallAdvancedRuleProfile ToNetFwProfileType(NET_FW_PROFILE_TYPE2_ profile)
+        internal static WindowsFirewallAdvancedRuleProfile FromNetFwProfileType(NET_FW_PROFILE_TYPE2_ profile)
         {
-            // Same name as the forward overload but the reverse direction, told apart only by
-            // parameter type.
             switch (profile)
             {
                 case NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_DOMAIN:
