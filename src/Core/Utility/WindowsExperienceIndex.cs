@@ -90,18 +90,19 @@ namespace Intuit.Jalrato.Map.Core.Utility
                 if (!WmiUtilities.DoesWmiClassExist("Win32_WinSAT"))
                     return false;
 
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_WinSAT");
-                foreach (ManagementBaseObject winSat in searcher.Get())
-                {
-                    CpuScore = Convert.ToSingle(winSat["CPUScore"]);
-                    MemoryScore = Convert.ToSingle(winSat["MemoryScore"]);
-                    GraphicsScore = Convert.ToSingle(winSat["GraphicsScore"]);
-                    D3DScore = Convert.ToSingle(winSat["D3DScore"]);
-                    DiskScore = Convert.ToSingle(winSat["DiskScore"]);
-                    BaseScore = Convert.ToSingle(winSat["WinSPRLevel"]);
-                    AssessmentStatus = (AssessmentState)Convert.ToInt32(winSat["WinSATAssessmentState"]);
-                    return true;
-                }
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_WinSAT"))
+                using (ManagementObjectCollection collection = searcher.Get())
+                    foreach (ManagementBaseObject winSat in collection)
+                    {
+                        CpuScore = Convert.ToSingle(winSat["CPUScore"]);
+                        MemoryScore = Convert.ToSingle(winSat["MemoryScore"]);
+                        GraphicsScore = Convert.ToSingle(winSat["GraphicsScore"]);
+                        D3DScore = Convert.ToSingle(winSat["D3DScore"]);
+                        DiskScore = Convert.ToSingle(winSat["DiskScore"]);
+                        BaseScore = Convert.ToSingle(winSat["WinSPRLevel"]);
+                        AssessmentStatus = (AssessmentState)Convert.ToInt32(winSat["WinSATAssessmentState"]);
+                        return true;
+                    }
                 return false;
             }
             catch (Exception ex)
